@@ -1,0 +1,136 @@
+using UnityEngine;
+
+/// <summary>
+/// Select grid for levels 41 to 80, sharing the layout and rating codes of the first grid with
+/// every level number shifted by 40.
+/// </summary>
+public class Levels2 : MonoBehaviour {
+	
+	public Texture2D texReklam;
+	public GUIStyle gsReklam;
+	private Rect rectReklam;
+
+	public Texture2D texture1Star;
+	public Texture2D texture2Star;
+	public Texture2D texture3Star;
+	public Texture2D textureLocked;
+	public Texture2D textureOpen;
+	public Texture2D textureHome;
+
+
+	public Font fontPricedown;
+	public GUIStyle gs1Star;
+	public GUIStyle gs2Star;
+	public GUIStyle gs3Star;
+	public GUIStyle gsLocked;
+	public GUIStyle gsOpen;
+	public GUIStyle gsHome;	
+
+	public float width=70;
+	public float height=70;
+	private Rect[] position=new Rect [40];
+	private Rect homePosition;
+	
+	// Use this for initialization
+	void Start () {
+		gs1Star.normal.background=texture1Star;
+		gs1Star.font=fontPricedown;
+		gs1Star.fontSize=25;
+		gs1Star.normal.textColor=Color.white;
+		gs1Star.alignment=TextAnchor.MiddleCenter;
+		gs2Star.normal.background=texture2Star;
+		gs2Star.font=fontPricedown;
+		gs2Star.fontSize=25;
+		gs2Star.normal.textColor=Color.white;
+		gs2Star.alignment=TextAnchor.MiddleCenter;
+		gs3Star.normal.background=texture3Star;
+		gs3Star.font=fontPricedown;
+		gs3Star.fontSize=25;
+		gs3Star.normal.textColor=Color.white;
+		gs3Star.alignment=TextAnchor.MiddleCenter;
+		gsLocked.normal.background=textureLocked;
+		gsOpen.normal.background=textureOpen;
+		gsOpen.font=fontPricedown;
+		gsOpen.fontSize=25;
+		gsOpen.normal.textColor=Color.white;
+		gsOpen.alignment=TextAnchor.MiddleCenter;
+		gsHome.normal.background=textureHome;
+		
+		width*=Screen.width/NewMenu.scrWidth;
+        height*=Screen.height/NewMenu.scrHeight;
+		
+	
+
+		homePosition=new Rect(width/2f,15,width,height);
+		
+		int hh=0;
+		for(int i=0;i<40;i++)
+		{
+			if(i%10==0){
+				hh++;
+			}
+			// Positions match the first grid, so a slot i shows level i+41 in the place where the
+			// first grid shows level i+1.
+			position[i]=new Rect(((i%10)*(width+2)+width/2f),((height+2)*hh)+20,width ,height);
+		}
+		
+		//ad
+		gsReklam.normal.background=texReklam;
+		rectReklam=new Rect(Screen.width/2-width-width/2f,20,width*3,height);
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(Input.GetKey(KeyCode.Escape)){
+			Application.LoadLevel(0);
+		}
+	}
+	
+	void OnGUI(){
+		
+		//ad
+		if(GUI.Button(rectReklam,"",gsReklam))
+		{
+			Application.OpenURL("http://games.example/reklam6.html");}
+		
+		
+		if(GUI.Button(homePosition,"",gsHome)){
+			Application.LoadLevel(0);
+		}
+		for(int i=0;i<40;i++)
+		{
+			// Nothing here unlocks level 41; it opens only when level 40 is won in GameControl.
+			if(PlayerPrefs.GetInt((i+1+40)+"d",0)==0){
+				
+				if(GUI.Button(position[i],"",gsLocked))
+				{}
+			}
+			
+			if(PlayerPrefs.GetInt((i+1+40)+"d",0)==1){
+				if(GUI.Button(position[i],(i+1+40)+"",gs1Star)){
+				GameControl.currentLevel=i+1+40;
+				// Level i+41 loads scene i+42, keeping the scene index one above the level number.
+				Application.LoadLevel(i+2+40);		
+			}}		
+		    if(PlayerPrefs.GetInt((i+1+40)+"d",0)==2){
+				if(GUI.Button(position[i],(i+1+40)+"",gs2Star)){
+				GameControl.currentLevel=i+1+40;
+				Application.LoadLevel(i+2+40);		    
+			}}	
+		    if(PlayerPrefs.GetInt((i+1+40)+"d",0)==3){
+				if(GUI.Button(position[i],(i+1+40)+"",gs3Star)){
+				GameControl.currentLevel=i+1+40;
+				Application.LoadLevel(i+2+40);		    
+			}}	
+		    if(PlayerPrefs.GetInt((i+1+40)+"d",0)==4){
+				if(GUI.Button(position[i],(i+1+40)+"",gsOpen)){
+				 GameControl.currentLevel=i+1+40;
+				 Application.LoadLevel(i+2+40);		
+				}
+			}
+		    
+		}
+
+	}
+}

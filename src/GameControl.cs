@@ -238,6 +238,7 @@ public class GameControl : MonoBehaviour {
 			rTime=0;
 		}
 		
+		if(EndGameState==false)
 		FinishControl();
 	}
 	

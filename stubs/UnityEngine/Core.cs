@@ -9,11 +9,6 @@ namespace UnityEngine
 	public class Object
 	{
 		public string name;
-
-		public override string ToString()
-		{
-			return name;
-		}
 	}
 
 	public class Component : Object

@@ -138,9 +138,9 @@ public class CarControl : MonoBehaviour {
 	void PedalControl(){
 		foreach(Touch t in Input.touches){
 			if (!GameControl.EndGameState){
-				// A touch outside the steering strip clears both pedals first, so a pedal stays on
-				// only while a touch keeps setting it each frame.
-				if (!((t.position.x > 10) && (t.position.x < SteeringWheelControl.wheelSizeCon+10) && (t.phase == TouchPhase.Began || t.phase == TouchPhase.Stationary || t.phase == TouchPhase.Moved))){
+				// The first touch of the frame clears both pedals, so a pedal stays on only while a
+				// touch keeps setting it each frame.
+				if (t.fingerId == Input.touches[0].fingerId){
 					motor = 0;
 					brake = 0;
 				}

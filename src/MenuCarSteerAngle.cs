@@ -46,7 +46,7 @@ public class MenuCarSteerAngle : MonoBehaviour
 				lastRotation = transform.rotation.eulerAngles.y		;				
 			}
 			
-			if(transform.rotation.eulerAngles.y - lastRotation > 1)
+			if(Mathf.DeltaAngle(lastRotation, transform.rotation.eulerAngles.y) > 1)
 			{
 				state2 = true;
 				// When the turn direction flips, the steering restarts from 0 and then builds at
@@ -63,7 +63,7 @@ public class MenuCarSteerAngle : MonoBehaviour
 				}	
 				
 			}
-			else if(transform.rotation.eulerAngles.y - lastRotation < -1)
+			else if(Mathf.DeltaAngle(lastRotation, transform.rotation.eulerAngles.y) < -1)
 			{
 				state1 = true;
 				if(state2)

@@ -27,22 +27,22 @@ public class Reklam : MonoBehaviour
 		adWidth 		= (adWidth)  * (Screen.width/NewMenu.scrWidth);
 		adHeight 		= (adHeight) * (Screen.height/NewMenu.scrHeight);
 		ad1Pos 			= new Rect(10		        , 
-								  Screen.height-adWidth - 5, 
+								  Screen.height-adHeight - 5, 
 								  adWidth, 
 								  adHeight);
 		ad2Pos 			= new Rect(10 + adWidth + 3		 , 
-						      	   Screen.height-adWidth - 5, 
+						      	   Screen.height-adHeight - 5, 
 								   adWidth, 
 								   adHeight);	
 		
 		yazi			= new Rect(0		    , 
 						       0, 
-					           Screen.height/4, 
-					           Screen.width*3/4);
+					           Screen.width*3/4, 
+					           Screen.height/4);
 								   
 		// Each square is placed one width plus 3 px to the right of the previous one.
 		ad3Pos 			= new Rect(10 + 2*adWidth + 6	 , 
-						       	   Screen.height-adWidth - 5, 
+						       	   Screen.height-adHeight - 5, 
 								   adWidth, 
 								   adHeight);
 	

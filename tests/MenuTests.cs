@@ -51,7 +51,7 @@ public class MenuTests
 	public void ReklamButtonsOpenTheirPages()
 	{
 		string output = Game.Play("show\ntap 30 420\ntap 130 420\ntap 220 420\n", "Menu");
-		Assert.Contains("Label (0, 0, 120, 600) \"Car \nPark\"", output);
+		Assert.Contains("Label (0, 0, 600, 120) \"Car \nPark\"", output);
 		Assert.EndsWith("open market://details?id=com.dralevel.carparking\nopen market://details?id=com.britenex.carparking\nopen http://nortazo.com/reklam2.html\n", output);
 	}
 

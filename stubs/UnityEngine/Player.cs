@@ -21,6 +21,7 @@ namespace UnityEngine
 	// Touch coordinates count y from the bottom of the screen.
 	public struct Touch
 	{
+		public int fingerId;
 		public Vector2 position;
 		public TouchPhase phase;
 	}
@@ -185,6 +186,7 @@ namespace UnityEngine
 		{
 			Touch touch;
 			bool down = fingers.TryGetValue(finger, out touch);
+			touch.fingerId = finger;
 			touch.position = new Vector2(float.Parse(x), Screen.height - float.Parse(y));
 			touch.phase = down && touch.phase != TouchPhase.Began ? TouchPhase.Moved : TouchPhase.Began;
 			fingers[finger] = touch;

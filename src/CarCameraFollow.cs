@@ -30,8 +30,8 @@ public class CarCameraFollow : MonoBehaviour {
 	
 	void Start(){
 		// Sizes are authored for an 800x480 screen, e.g. 70 on a 1600-wide screen becomes 140.
-		cCameraWidth = cCameraWidth*Screen.width/800;
-		cCameraHeight = cCameraHeight*Screen.height/480;
+		cCameraWidth = cCameraWidth*Screen.width/NewMenu.scrWidth;
+		cCameraHeight = cCameraHeight*Screen.height/NewMenu.scrHeight;
 
 		cCameraPosition = new Rect(10,10,cCameraWidth,cCameraHeight);
 

@@ -21,9 +21,6 @@ public class NewMenu : MonoBehaviour
 		
 	public GUIStyle gameSty	;
 	
-	private float screenWidth	= 800		;
-	private float screenHeight	= 480		;
-	
 	public Material[] renkMat = new Material[6]	;
 		
 	Rect	lPos				;
@@ -176,15 +173,15 @@ public class NewMenu : MonoBehaviour
 		gsS.fontSize = Screen.height/10;
 		gameSty.fontSize = Screen.height/8;
 		
-		udWidth 	=udWidth	*(Screen.width /screenWidth);
-		udHeight	=udHeight	*(Screen.height/screenHeight);
-		udoWidth 	=udoWidth	*(Screen.width /screenWidth);
-		udoHeight	=udoHeight	*(Screen.height/screenHeight);
-		lrWidth		=lrWidth	*(Screen.width /screenWidth);
-		lrHeight	=lrHeight	*(Screen.height/screenHeight);
+		udWidth 	=udWidth	*(Screen.width /scrWidth);
+		udHeight	=udHeight	*(Screen.height/scrHeight);
+		udoWidth 	=udoWidth	*(Screen.width /scrWidth);
+		udoHeight	=udoHeight	*(Screen.height/scrHeight);
+		lrWidth		=lrWidth	*(Screen.width /scrWidth);
+		lrHeight	=lrHeight	*(Screen.height/scrHeight);
 		
-		sWidth 		=sWidth		*(Screen.width /screenWidth);
-		sHeight		=sHeight	*(Screen.height/screenHeight);
+		sWidth 		=sWidth		*(Screen.width /scrWidth);
+		sHeight		=sHeight	*(Screen.height/scrHeight);
 		
 		// Worked example with an 800-wide screen, sWidth 200 and lrWidth 100: lPos x = 400-50-100
 		// = 250, sPos x = 300, rPos x = 450. All three rows rest on the bottom edge.

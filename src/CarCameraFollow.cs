@@ -25,7 +25,7 @@ public class CarCameraFollow : MonoBehaviour {
 	public Texture2D textureSoundOff;
 	public GUIStyle gsSound;
 	public bool soundStat = false;
-	private Transform CrashSoundd;
+	private Transform crashSound;
 	private int durum;
 	
 	void Start(){
@@ -44,7 +44,7 @@ public class CarCameraFollow : MonoBehaviour {
 		// The sound button mirrors the camera button in the top-right corner with the same size.
 		cSoundPosition = new Rect(Screen.width-cCameraWidth-10,10,cCameraWidth,cCameraHeight);
 		gsSound.normal.background = textureSoundOn;
-		CrashSoundd = GameObject.Find("CrashSound").transform;
+		crashSound = GameObject.Find("CrashSound").transform;
 
 		// The saved menu state is applied once at start, which also sets the button's first icon.
 		soundStat = NewMenu.soundState;
@@ -91,20 +91,20 @@ public class CarCameraFollow : MonoBehaviour {
 	/// soundStat is always left as the opposite of the state just applied, so the next button press
 	/// toggles it.
 	/// </summary>
-	void soundControl(bool soundStatee){
-		if (soundStatee){
+	void soundControl(bool soundOn){
+		if (soundOn){
 			gsSound.normal.background = textureSoundOn;
 			car.audio.enabled = true;
-			CrashSoundd.audio.enabled = true;
+			crashSound.audio.enabled = true;
 			car.audio.volume = 8;
-			CrashSoundd.audio.volume = 8;
+			crashSound.audio.volume = 8;
 			soundStat = false;
 			NewMenu.soundState = true;
 		}
 		else{
 			gsSound.normal.background = textureSoundOff;
 			car.audio.enabled = false;
-			CrashSoundd.audio.enabled = false;
+			crashSound.audio.enabled = false;
 			soundStat = true;
 			NewMenu.soundState = false;
 		}

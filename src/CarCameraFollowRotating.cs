@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class CarCameraFollowRotating : MonoBehaviour {
 	private Transform car;
-	private float myAngel2 = 0f;
+	private float rotationAngle = 0f;
 	public float  height = 3.35f;
 	public float heightDamping = 2.0f;
 	
@@ -16,7 +16,7 @@ public class CarCameraFollowRotating : MonoBehaviour {
 		float wantedHeight = car.position.y + height;
 		
 		// The angle grows by 40 degrees a second, one full turn every 9 seconds.
-		myAngel2 += Time.deltaTime * 40f;
+		rotationAngle += Time.deltaTime * 40f;
 		
 		float currentHeight = transform.position.y;
 		
@@ -27,7 +27,7 @@ public class CarCameraFollowRotating : MonoBehaviour {
 		transform.position = new Vector3(transform.position.x,currentHeight,transform.position.z);
 
 		// Only rotation and height change, so the camera spins in place above its x-z position.
-		transform.rotation = Quaternion.Euler(0,myAngel2,0);
+		transform.rotation = Quaternion.Euler(0,rotationAngle,0);
 	}
 
 	void OnGUI(){

@@ -70,16 +70,16 @@ public class Levels : MonoBehaviour {
 
 		homePosition=new Rect(width/2f,15,width,height);
 		
-		int hh=0;
+		int row=0;
 		for(int i=0;i<40;i++)
 		{
-			// hh goes up at the start of each row of ten, so the first row is already one row
+			// row counts up at the start of each ten levels, so the first row is already one row
 			// down, below the home and ad buttons.
 			if(i%10==0){
-				hh++;
+				row++;
 			}
 			// With width and height 70, level 12 (i=11) sits at x=1*72+35=107 and y=72*2+20=164.
-			position[i]=new Rect(((i%10)*(width+2)+width/2f),((height+2)*hh)+20,width ,height);
+			position[i]=new Rect(((i%10)*(width+2)+width/2f),((height+2)*row)+20,width ,height);
 		}
 		
 		//ad

@@ -63,15 +63,15 @@ public class Levels2 : MonoBehaviour {
 
 		homePosition=new Rect(width/2f,15,width,height);
 		
-		int hh=0;
+		int row=0;
 		for(int i=0;i<40;i++)
 		{
 			if(i%10==0){
-				hh++;
+				row++;
 			}
 			// Positions match the first grid, so a slot i shows level i+41 in the place where the
 			// first grid shows level i+1.
-			position[i]=new Rect(((i%10)*(width+2)+width/2f),((height+2)*hh)+20,width ,height);
+			position[i]=new Rect(((i%10)*(width+2)+width/2f),((height+2)*row)+20,width ,height);
 		}
 		
 		//ad

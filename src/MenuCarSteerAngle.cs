@@ -7,7 +7,7 @@ using UnityEngine;
 public class MenuCarSteerAngle : MonoBehaviour 
 {	
 	GameObject fw1,fw2,rw1,rw2;	
-	float deltaTime;	
+	float sampleTimer;	
 	float lastRotation	;
 	float wheelAngle	;
 	float wheelXAngle	;
@@ -34,15 +34,15 @@ public class MenuCarSteerAngle : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{	
-		deltaTime -= Time.deltaTime;
+		sampleTimer -= Time.deltaTime;
 		// Adds a fixed 5.6 degrees per frame, so the spin speed follows the frame rate.
 		wheelXAngle += 5.6f;
 			
 		// Yaw is sampled every 0.2 s. Turning is judged from the change since that sample, and
 		// anything within 1 degree counts as straight.
-		if(deltaTime < 0)
+		if(sampleTimer < 0)
 			{
-				deltaTime = 0.2f;
+				sampleTimer = 0.2f;
 				lastRotation = transform.rotation.eulerAngles.y		;				
 			}
 			

@@ -24,7 +24,7 @@ public class NewMenu : MonoBehaviour
 	public Material[] renkMat = new Material[6]	;
 		
 	Rect	lPos				;
-	string	soundStr = "+More Games"		;
+	string	moreGamesStr = "+More Games"		;
 	Rect	rPos,sPos			;
 	
 	public float udWidth				;
@@ -286,7 +286,7 @@ public class NewMenu : MonoBehaviour
 		
 		// This tint applies to every control drawn after it in this call.
 		GUI.backgroundColor = Color.Lerp(Color.blue,Color.white,0.3f);
-		if (GUI.Button(lPos, soundStr, gsL) )
+		if (GUI.Button(lPos, moreGamesStr, gsL) )
 		{
 			Application.OpenURL("https://play.google.com/store/apps/developer?id=Sample+Studio");
 		}

@@ -11,6 +11,6 @@ public class CarColor : MonoBehaviour {
 	void  Update (){
 		// The first material's colour is reapplied every frame, so edits to carColor show
 		// immediately.
-		carRenderer.renderer.materials[0].color = carColor;
+		carRenderer.materials[0].color = carColor;
 	}
 }

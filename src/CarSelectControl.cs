@@ -18,8 +18,7 @@ public class CarSelectControl : MonoBehaviour {
 		currentCar.tag="Untagged";
 		currentCarBody = GameObject.Find("TruckBody").transform;
 		currentCarBody1 = GameObject.Find("TruckBody1").transform;
-		GameObject OS = GameObject.Find("StartPosition");
-		currentCar.transform.position = OS.transform.position;
+		currentCar.transform.position = GameObject.Find("StartPosition").transform.position;
 	}
 	
 	void  Start (){

@@ -184,7 +184,7 @@ public class GameControl : MonoBehaviour {
 		IsComplete=false;
 		startTime=Time.time;
 		// The key is just the level number; with nothing stored the limit is 50 seconds.
-		topTime=PlayerPrefs.GetInt(currentLevel+""+string.Empty,50);
+		topTime=PlayerPrefs.GetInt(currentLevel+"",50);
         // Sizes are authored for a reference screen of NewMenu.scrWidth by scrHeight and scaled
         // per axis here.
         timeWidth =timeWidth *Screen.width/NewMenu.scrWidth;

@@ -191,8 +191,7 @@ public class Menu : MonoBehaviour
 		
 		if(GUI.Button(ratePosition, "Rate", gsButton))
 		{
-			string url = "market://details?id=com.britenex.newcarparking";
-			Application.OpenURL(url);
+			Application.OpenURL("market://details?id=com.britenex.newcarparking");
 		}
 		
 		if(GUI.Button(quitPosition, "Quit", gsButton))

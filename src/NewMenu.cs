@@ -292,8 +292,7 @@ public class NewMenu : MonoBehaviour
 		}
 		if(GUI.Button(rPos, "Rate", gsR))
 		{
-			string url = "market://details?id=com.britenex.extremepark";
-			Application.OpenURL(url);
+			Application.OpenURL("market://details?id=com.britenex.extremepark");
 		}		
 		if(GUI.Button(sPos, "Start", gsS))
 		{

@@ -66,20 +66,17 @@ public class Reklam : MonoBehaviour
 		
 		if(GUI.Button(ad1Pos,"",gs1))
 		{
-			string url = "market://details?id=com.dralevel.carparking";
-			Application.OpenURL(url);
+			Application.OpenURL("market://details?id=com.dralevel.carparking");
 		}
 		
 		if(GUI.Button(ad2Pos,"",gs2))
 		{
-			string url = "market://details?id=com.britenex.carparking";
-			Application.OpenURL(url);
+			Application.OpenURL("market://details?id=com.britenex.carparking");
 		}
 		
 		if(GUI.Button(ad3Pos,"",gs3))
 		{
-			string url = "http://nortazo.com/reklam2.html";
-			Application.OpenURL(url);
+			Application.OpenURL("http://nortazo.com/reklam2.html");
 		}		
 	}
 }
